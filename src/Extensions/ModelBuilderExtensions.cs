@@ -1,6 +1,5 @@
 using System;
 using dalbeVio.Core.Domain.Entities;
-using dalbeVio.Core.Persistence.Extensions;
 using Microsoft.EntityFrameworkCore;
 using dalbeVio.Core.Persistence.PostgreSql.Options;
 using dalbeVio.Core.Persistence.Relational.Extensions;
