@@ -18,14 +18,14 @@ public static class ModelBuilderExtensions
 
         foreach (var e in modelBuilder.Model.GetEntityTypes())
         {
-            if (options.FullyQualifiedPrimaryKeysEnabled == true && e.FindProperty("Id") is { } id && id.IsPrimaryKey())
+            if (options.FullyQualifiedPrimaryKeysEnabled == true && e.FindDeclaredProperty("Id") is { } id && id.IsPrimaryKey())
             {
                 id.SetColumnName(e.ClrType.Name + "Id");
             }
 
             if (options.NamingCase == NamingCase.SnakeCase)
             {
-                e.SetTableName(rewriter.RewriteName(e.GetTableName()!));
+                e.GetRootType().SetTableName(e.GetRootType().GetTableName() is { } table ? rewriter.RewriteName(table) : null);
 
                 foreach (var prop in e.GetProperties())
                 {
