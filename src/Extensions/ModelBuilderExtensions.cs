@@ -40,11 +40,9 @@ public static class ModelBuilderExtensions
 
         foreach (var e in modelBuilder.Model.GetEntityTypes())
         {
-            var type = e.ClrType;
-
             if (options.EntityAuditingEnabled.HasValue)
             {
-                if (options.EntityAuditingEnabled.Value && typeof(IEntityTimeMark).IsAssignableFrom(type))
+                if (options.EntityAuditingEnabled.Value && typeof(IEntityTimeMark).IsAssignableFrom(e.ClrType))
                 {
                     var prop = e.FindProperty(nameof(IEntityTimeMark.CreatedAt));
 
